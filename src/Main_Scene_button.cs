@@ -36,6 +36,7 @@ public class Main_Scene_button : MonoBehaviour {
 		{
 			
 			PlayerPrefs.SetInt("RoboFighter",1);
+			check =1;
 			
 			PlayerPrefs.SetInt("RANK_1",99);
 			PlayerPrefs.SetInt("RANK_2",99);
@@ -99,6 +100,7 @@ public class Main_Scene_button : MonoBehaviour {
 			Application.OpenURL("http://www.fighter-games.example/");
 			// Reset so the link opens only once rather than every frame.
 			button_station =0;
+			button_time =0;
 		}
 		// 랭킹
 		if(button_station ==2 && button_time>1f)
