@@ -145,7 +145,7 @@ public class Select_Manager : MonoBehaviour
 						Sound.Play();
 					}
 					//----------------------------//
-					if(Select_Station == Select_Station_Max-1)
+					else if(Select_Station == Select_Station_Max-1 && Time_Set==0)
 					{
 						Change_Set = true;
 						Select_Station =0;
@@ -167,7 +167,7 @@ public class Select_Manager : MonoBehaviour
 						Sound.Play();
 					}
 					//----------------------------//
-					if(Select_Station == 0)
+					else if(Select_Station == 0 && Time_Set==0)
 					{
 						Change_Set = true;
 						// Wraps to 7, the last of the eight camera stops.
