@@ -59,6 +59,13 @@ public class GearSelectTests : SceneTest {
 				Assert.Equal(station, select.Select_Station);
 				Frames(1.6f);
 			}
+
+		// A slow frame that steps past the end of the change still ends it.
+		Press("next_Left");
+		Frames(1.4f);
+		Engine.Step(0.2f);
+		Press("next_Left");
+		Assert.Equal(2, select.Select_Station);
 	}
 
 	[Fact]
