@@ -340,7 +340,7 @@ public class Select_Manager : MonoBehaviour
 			}
 		}
 		
-		if((int)Time_Set >=15)
+		if(Time_Set >=15)
 		{
 			Time_Set = 0;
 			Change_Set = false;
